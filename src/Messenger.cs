@@ -77,12 +77,12 @@ public class Messenger : MonoBehaviour
 
         for (int i = 0; i < _currentPath.Count - 1; i++)
         {
-            Debug.DrawLine(_currentPath[i]+ new Vector3(0,1,0), _currentPath[i + 1]+ new Vector3(0, 1, 0), Color.blue);
+            Debug.DrawLine(_currentPath[i] + Vector3.up, _currentPath[i + 1] + Vector3.up, Color.blue);
         }
 
         for (int i = 0; i < _currentPath.Count; i++)
         {
-            Debug.DrawLine(_currentPath[i], _currentPath[i]+new Vector3(0,1,0), Color.black);
+            Debug.DrawLine(_currentPath[i], _currentPath[i] + Vector3.up, Color.black);
         }
 
         FollowingPath = _currentPath.Count > 0;

@@ -40,9 +40,9 @@ public class Messenger : MonoBehaviour
     {
         // Damage is a percentage of the gold: 25 damage on 200 gold leaves 150 and emits 50
         // particles.
-        float temp = damage / 100;
-        _gold = _gold - (_gold * temp);
-        GoldParticle.Emit((int)(200 * temp));
+        float share = damage / 100;
+        _gold = _gold - (_gold * share);
+        GoldParticle.Emit((int)(200 * share));
     }
 
     private void Update()
